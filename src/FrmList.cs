@@ -317,6 +317,7 @@ namespace 디씨헌터
                             LVI.SubItems.Add("");
                             LVI.SubItems.Add(ClsData.GallID[Convert.ToInt32(ClsData.CDI[i].Cid)]);
                             LVI.SubItems.Add(CS.Decrypt(m.Groups["CONTENT"].Value));
+                            LVI.SubItems.Add("대기");
                             i++;
                         }
                     }

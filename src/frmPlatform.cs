@@ -83,6 +83,10 @@ namespace 디씨헌터
                 // Lb_cnt auto-sizes, so its width is known only after the text is set; this keeps
                 // its right edge at 695. For example, a width of 40 puts it at x 655.
                 Lb_cnt.Location = new Point(695 - Lb_cnt.Width, Lb_cnt.Location.Y);
+                // Rows go through Invoke only once the form and the list have handles; they are made
+                // here, on the UI thread, so that a quick answer cannot reach the list from the
+                // loader threads.
+                IntPtr formHandle = Handle, listHandle = ListView.Handle;
                 // Called last, so the count, bar and panel are ready before rows arrive.
                 cr.LoadInfo();
 

@@ -58,9 +58,9 @@ namespace 디씨헌터
                                 || (CB_proof.Checked && str == "증명중...")
                                 || (CB_Success.Checked && str == "성공")
                                 || (CB_Wait.Checked && str == "대기"))
-                                write.WriteLine(sec.Encrypt(ClsData.RDI[i].No) + " " +
-                                    sec.Encrypt(ClsData.RDI[i].Cid) + " " +
-                                    sec.Encrypt(ClsData.RDI[i].LogNo) + " " +
+                                write.WriteLine(sec.Encrypt(ClsData.CDI[i].No) + " " +
+                                    sec.Encrypt(ClsData.CDI[i].Cid) + " " +
+                                    sec.Encrypt(ClsData.CDI[i].LogNo) + " " +
                                     sec.Encrypt(fp.ListView.Items[i].SubItems[3].Text));
                         }
                     }

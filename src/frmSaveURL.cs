@@ -41,8 +41,8 @@ namespace 디씨헌터
                     Btn_Save.Text = "저장중...";
 
                     string str;
-                    // Row i of the list is read together with ClsData.RDI[i], so the list and RDI
-                    // must keep the same order and length.
+                    // Row i of the list is read together with ClsData.RDI[i] in a comments run and
+                    // ClsData.CDI[i] in a posts run, so the list and the array keep the same order.
                     for (int i = 0; i < fp.ListView.Items.Count; i++)
                     {
                         // Column 4 holds the result text; the compared strings must match what
@@ -55,7 +55,9 @@ namespace 디씨헌터
                         {
                             // GallID is indexed by the numeric Cid. With no box checked or no
                             // matching row, the file is still created, empty.
-                            SW.WriteLine("http://gall.dcinside.com/list.php?id=" + ClsData.GallID[Convert.ToInt32(ClsData.RDI[i].Cid)] + "&no=" + ClsData.RDI[i].No);
+                            string cid = ClsData.reply ? ClsData.RDI[i].Cid : ClsData.CDI[i].Cid;
+                            string no = ClsData.reply ? ClsData.RDI[i].No : ClsData.CDI[i].No;
+                            SW.WriteLine("http://gall.dcinside.com/list.php?id=" + ClsData.GallID[Convert.ToInt32(cid)] + "&no=" + no);
                         }
 
                     }
