@@ -33,11 +33,13 @@ namespace DCHunter.Tests
         public void ChoosePostsOrComments()
         {
             var list = Flow.LoginAndChoose(true);
+            Assert.False(ClsData.reply);
             Assert.Equal("게시물 수", Ui.On(() => list.ListView.Columns[1].Text));
             Assert.Equal(new[] { "[프로그래밍] 12 101", "[게임] 3 102" }, Ui.Rows(list.ListView).Select(r => string.Join(" ", r)));
 
             Ui.Click(list, "BtnReturn");
             list = Flow.Choose(false);
+            Assert.True(ClsData.reply);
             Assert.Equal("댓글 수", Ui.On(() => list.ListView.Columns[1].Text));
             Assert.Equal(new[] { "[게임] 11 102", "[음악] 4 103" }, Ui.Rows(list.ListView).Select(r => string.Join(" ", r)));
 
