@@ -27,6 +27,9 @@ namespace DCHunter.Tests
 
         static Ui()
         {
+            // Mono's default for an exception in a window's message (a rare GDI+ paint error under Xvfb)
+            // is Application.Exit, which re-enters the forms' FormClosing handlers until the stack overflows.
+            Application.ThreadException += (s, e) => Console.Error.WriteLine("UI thread: " + e.Exception);
             // The UI thread must not touch this class's fields while this constructor runs.
             var ready = new ManualResetEvent(false);
             Control control = null;
