@@ -5,7 +5,8 @@ set -euo pipefail
 cd "$(dirname "$0")/.."
 dotnet build tests/DCHunter.Tests/DCHunter.Tests.csproj -nologo -v q
 runner=${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe
-export http_proxy=http://127.0.0.1:18080 MONO_IOMAP=all
+port=18080
+export http_proxy=http://127.0.0.1:$port MONO_IOMAP=all
 log=$(mktemp)
 # The program's worker threads show message boxes, and Mono's Windows Forms, drawing from them and
 # the UI thread at once, now and then crashes the runtime itself (SIGSEGV, SIGABRT). A run that ends
@@ -16,7 +17,7 @@ for attempt in 1 2 3; do
     timeout 300 xvfb-run -a -s "-screen 0 1024x768x24" mono "$runner" tests/DCHunter.Tests/bin/Debug/net48/DCHunter.Tests.dll -noappdomain "$@" > "$log" 2>&1 || rc=$?
     cat "$log"
     # A crashed Mono leaves the stand-in it started serving.
-    pkill -f "stubs/forum_server.py 18080" || true
+    pkill -f "stubs/forum_server.py $port" || true
     if grep -q "=== TEST EXECUTION SUMMARY ===" "$log"; then break; fi
     echo "run $attempt ended without a summary (exit $rc)"
 done

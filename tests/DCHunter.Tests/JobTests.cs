@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -146,9 +148,10 @@ namespace DCHunter.Tests
             var platform = Flow.Load(posts);
             Flow.Check(platform, r => r[2] == "game");
             Assert.Contains("완전삭제 완료!", Flow.Delete(platform));
+            Func<IEnumerable<string>> readDetails = () => posts ? ClsData.CDI.Select(d => d.No + " " + d.Cid + " " + d.LogNo)
+                                                            : ClsData.RDI.Select(d => d.No + " " + d.CNo + " " + d.Cid + " " + d.LogNo);
             var rows = Ui.Rows(platform.ListView);
-            var details = posts ? ClsData.CDI.Select(d => d.No + " " + d.Cid + " " + d.LogNo)
-                                : ClsData.RDI.Select(d => d.No + " " + d.CNo + " " + d.Cid + " " + d.LogNo);
+            var details = readDetails();
             var expected = rows.Zip(details, (r, d) => d + " " + r[2] + " " + r[3]).Where((d, i) => rows[i][4] == "대기").ToList();
             string file = Flow.TempFile(".dc");
             Flow.Save(platform, "CMS_Listview_SaveInfo_Click", file, "대기");
@@ -165,8 +168,7 @@ namespace DCHunter.Tests
 
             var loaded = Flow.LoadFile(list, file);
             rows = Ui.Rows(loaded.ListView);
-            details = posts ? ClsData.CDI.Select(d => d.No + " " + d.Cid + " " + d.LogNo)
-                            : ClsData.RDI.Select(d => d.No + " " + d.CNo + " " + d.Cid + " " + d.LogNo);
+            details = readDetails();
             Assert.Equal(expected, rows.Zip(details, (r, d) => d + " " + r[2] + " " + r[3].TrimEnd('\0')));
             Assert.All(rows, r => Assert.Equal("대기", r[4]));
 

@@ -134,10 +134,14 @@ namespace DCHunter.Tests
             }
         }
 
+        public static string[] Cells(ListViewItem item)
+        {
+            return item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray();
+        }
+
         public static List<string[]> Rows(ListView list)
         {
-            return On(() => list.Items.Cast<ListViewItem>()
-                .Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToList());
+            return On(() => list.Items.Cast<ListViewItem>().Select(Cells).ToList());
         }
 
         /// <summary>Closes what the last test left open, clears the program's shared state and restarts the stand-in.</summary>
@@ -242,7 +246,7 @@ namespace DCHunter.Tests
             Ui.On(() =>
             {
                 foreach (ListViewItem item in platform.ListView.Items)
-                    item.Checked = which(item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray());
+                    item.Checked = which(Ui.Cells(item));
             });
         }
 
