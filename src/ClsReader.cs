@@ -15,6 +15,7 @@ namespace 디씨헌터
         private int nowRead;
         private bool threading;
         private int numthread;
+        private int failed; // 읽지 못한 페이지 수
 
         public ClsReader(frmPlatform frm)
         {
@@ -80,7 +81,9 @@ namespace 디씨헌터
             }
             threading = false;
 
-            if(ClsData.reply)
+            if (failed != 0)
+                MessageBox.Show(failed + "개 페이지를 불러오지 못했습니다.", "에러", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            else if(ClsData.reply)
                 MessageBox.Show("댓글 불러오기 완료!", "안내", MessageBoxButtons.OK, MessageBoxIcon.Information);
             else
                 MessageBox.Show("글 불러오기 완료!", "안내", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -99,10 +102,14 @@ namespace 디씨헌터
 
             while (nowRead <= ClsData.DI[datacnt].page && threading)
             {
+                // Each thread claims the next page atomically; claims past the last page are dropped.
+                int page = Interlocked.Increment(ref nowRead) - 1;
+                if (page > ClsData.DI[datacnt].page)
+                    break;
                 try
                 {
                     str = ou.OU("http://gallog.dcinside.com/inc/_mainGallog.php?rpage=" + 
-                       (nowRead++)+ "&cid=" + ClsData.DI[datacnt].gallcode + "&gid=" + ClsData.id,
+                       page + "&cid=" + ClsData.DI[datacnt].gallcode + "&gid=" + ClsData.id,
                        "GET", "null", "http://gallog.dcinside.com/inc/_mainGallog.php?gid=" + ClsData.id, 5000);
                     /* 작성자. */
                     Regex re = new Regex("height=" + '"' + "21" + '"' + " align=" + '"' + "left" + '"' + ">&nbsp;&nbsp;(?<NICKNAME>.*)</td>");
@@ -150,6 +157,7 @@ namespace 디씨헌터
                 }
                 catch (Exception)
                 {
+                    Interlocked.Increment(ref failed);
                 }
             }
         }
@@ -165,9 +173,13 @@ namespace 디씨헌터
 
             while (nowRead <= ClsData.DI[datacnt].page && threading)
             {
+                // Each thread claims the next page atomically; claims past the last page are dropped.
+                int page = Interlocked.Increment(ref nowRead) - 1;
+                if (page > ClsData.DI[datacnt].page)
+                    break;
                 try
                 {
-                    str = ou.OU("http://gallog.dcinside.com/inc/_mainGallog.php?page=" + (nowRead++)+ "&cid="
+                    str = ou.OU("http://gallog.dcinside.com/inc/_mainGallog.php?page=" + page + "&cid="
                         + ClsData.DI[datacnt].gallcode + "&gid=" + ClsData.id,
                        "GET", "null", "http://gallog.dcinside.com/inc/_mainGallog.php?gid=" + ClsData.id, 5000);
                     /* TITLE. */
@@ -196,6 +208,7 @@ namespace 디씨헌터
                 }
                 catch (Exception)
                 {
+                    Interlocked.Increment(ref failed);
                 }
             }
         }

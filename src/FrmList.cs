@@ -325,6 +325,7 @@ namespace 디씨헌터
                     {
                         throw new Exception();
                     }
+                    sr.Close();
                     FP.Show();
                     Dispose();
                 }

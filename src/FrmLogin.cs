@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
+using System.Web;
 
 namespace 디씨헌터
 {
@@ -24,7 +25,7 @@ namespace 디씨헌터
             OpenURL ou = new OpenURL();
             try
             {
-                RS = ou.OU("http://dcid.dcinside.com/join/member_check.php", "POST", "&ssl=N&user_id=" + txtID.Text + "&password=" + txtPW.Text, "http://www.dcinside.com", 5000);
+                RS = ou.OU("http://dcid.dcinside.com/join/member_check.php", "POST", "&ssl=N&user_id=" + HttpUtility.UrlEncode(txtID.Text) + "&password=" + HttpUtility.UrlEncode(txtPW.Text), "http://www.dcinside.com", 5000);
 
                 Regex re = new Regex("http://[^\\s'?" + '"' + "?]*");
 

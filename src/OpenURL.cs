@@ -35,20 +35,28 @@ namespace 디씨헌터
             }
 
             HttpWebResponse Response = (HttpWebResponse)Request.GetResponse();
-            string iStrEncoding = null;
-            iStrEncoding = Response.CharacterSet;
-
-            Stream Streams;
-            StreamReader sr;
-
-            if (Response.StatusCode == HttpStatusCode.OK)
+            // Closed on every path, so a read timeout or another status does not hold the connection.
+            try
             {
-                Streams = Response.GetResponseStream();
-                sr = null;
-                sr = new StreamReader(Response.GetResponseStream(), Encoding.GetEncoding(iStrEncoding));
+                string iStrEncoding = null;
+                iStrEncoding = Response.CharacterSet;
 
-                st = sr.ReadToEnd();
-                sr.Close();
+                Stream Streams;
+                StreamReader sr;
+
+                if (Response.StatusCode == HttpStatusCode.OK)
+                {
+                    Streams = Response.GetResponseStream();
+                    sr = null;
+                    sr = new StreamReader(Response.GetResponseStream(), Encoding.GetEncoding(iStrEncoding));
+
+                    st = sr.ReadToEnd();
+                    sr.Close();
+                    Response.Close();
+                }
+            }
+            finally
+            {
                 Response.Close();
             }
             return st;

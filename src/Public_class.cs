@@ -63,7 +63,7 @@ namespace 디씨헌터
             CSR.Write(buffer, 0, buffer.Length);
             CSR.FlushFinalBlock();
 
-            return Encoding.UTF8.GetString(MS.GetBuffer());
+            return Encoding.UTF8.GetString(MS.ToArray());
         }
 
         public static String funcEncrypt(String str, String _key)

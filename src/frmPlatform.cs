@@ -238,7 +238,7 @@ namespace 디씨헌터
         /// </summary>
         private void Btn_gallset_Click(Object sender, EventArgs e)
         {
-            DialogResult rs = MessageBox.Show(CB_GallList.SelectedText + "갤러리를 선택 하시겠습니까?\n(예=선택, 아니오=제외)","선택",MessageBoxButtons.YesNoCancel, MessageBoxIcon.Asterisk);
+            DialogResult rs = MessageBox.Show(CB_GallList.Text + "갤러리를 선택 하시겠습니까?\n(예=선택, 아니오=제외)","선택",MessageBoxButtons.YesNoCancel, MessageBoxIcon.Asterisk);
             string gallidName = Convert.ToString(CB_GallList.SelectedItem);
             int cnt = ListView.Items.Count;
             if (rs == DialogResult.Yes)
@@ -374,6 +374,7 @@ namespace 디씨헌터
             ProgressCnt.Value = 0;
             ProgressCnt.Maximum = ListView.Items.Count;
             Panel_Sltuation.Visible = true;
+            Image_Sltuation.Image?.Dispose();
             if (ClsData.reply == true)
             {
                 Image_Sltuation.Image = new Bitmap(DCHunter.Properties.Resources.댓글_삭제);

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
+using System.Collections.Generic;
 
 namespace 디씨헌터
 {
@@ -28,10 +29,11 @@ namespace 디씨헌터
                     Btn_Save.Enabled = false;
                     Btn_Save.Text = "저장중...";
                     string str;
+                    // The count line tells the loader how many records follow, so only the chosen rows are counted.
+                    List<string> records = new List<string>();
                     if (ClsData.reply)
                     {
                         write.WriteLine(sec.Encrypt("ReplyStream"));
-                        write.WriteLine(sec.Encrypt(Convert.ToString(fp.ListView.Items.Count)));
                         for (int i = 0; i < fp.ListView.Items.Count; i++)
                         {
                             str = fp.ListView.Items[i].SubItems[4].Text;
@@ -39,7 +41,7 @@ namespace 디씨헌터
                                 || (CB_proof.Checked && str == "증명중...")
                                 || (CB_Success.Checked && str == "성공")
                                 || (CB_Wait.Checked && str == "대기"))
-                                write.WriteLine(sec.Encrypt(ClsData.RDI[i].No) + " " +
+                                records.Add(sec.Encrypt(ClsData.RDI[i].No) + " " +
                                     sec.Encrypt(ClsData.RDI[i].CNo) + " " +
                                     sec.Encrypt(ClsData.RDI[i].Cid) + " " +
                                     sec.Encrypt(ClsData.RDI[i].LogNo) + " " +
@@ -50,7 +52,6 @@ namespace 디씨헌터
                     else
                     {
                         write.WriteLine(sec.Encrypt("ContentStream"));
-                        write.WriteLine(sec.Encrypt(Convert.ToString(fp.ListView.Items.Count)));
                         for (int i = 0; i < fp.ListView.Items.Count; i++)
                         {
                             str = fp.ListView.Items[i].SubItems[4].Text;
@@ -58,12 +59,15 @@ namespace 디씨헌터
                                 || (CB_proof.Checked && str == "증명중...")
                                 || (CB_Success.Checked && str == "성공")
                                 || (CB_Wait.Checked && str == "대기"))
-                                write.WriteLine(sec.Encrypt(ClsData.CDI[i].No) + " " +
+                                records.Add(sec.Encrypt(ClsData.CDI[i].No) + " " +
                                     sec.Encrypt(ClsData.CDI[i].Cid) + " " +
                                     sec.Encrypt(ClsData.CDI[i].LogNo) + " " +
                                     sec.Encrypt(fp.ListView.Items[i].SubItems[3].Text));
                         }
                     }
+                    write.WriteLine(sec.Encrypt(Convert.ToString(records.Count)));
+                    foreach (string record in records)
+                        write.WriteLine(record);
                     write.Close();
                     Btn_Return.Enabled = true;
                     Btn_Save.Enabled = true;

@@ -29,6 +29,8 @@ namespace DCHunter.Tests
             Ui.Form<frmSelect>();
             Assert.Equal(Flow.Id, ClsData.id);
             Assert.False(Ui.On(() => login.Visible));
+
+            Assert.Contains("로그인 성공", Flow.Login("symbols", "1+1=2&100%", out login));
         }
 
         [Fact]
@@ -82,6 +84,16 @@ namespace DCHunter.Tests
             Assert.Equal(Enumerable.Range(1, 15).Select(n => n.ToString()), rows.Select(r => r[0]));
             Assert.Equal(new object[] { "programming", "game" }, Ui.On(() => platform.CB_GallList.Items.Cast<object>().ToArray()));
             Assert.Equal(Enumerable.Range(701, 15).Select(n => n.ToString()), ClsData.CDI.Select(d => d.No).OrderBy(n => n));
+
+            // Pages that can't be read are reported, not passed over as a finished load.
+            Ui.Click(platform, "Btn_refresh_Click");
+            list = Flow.Choose(true);
+            Ui.On(() => list.ListView.Items[0].Checked = true);
+            Ui.Click(list, "BtnStart");
+            Ui.Until(() => Ui.Open().Any(f => f.GetType().Name == "MessageBoxForm"), "start's message");
+            Ui.StopStub();
+            Ui.Answer(DialogResult.OK);
+            Assert.Equal("2개 페이지를 불러오지 못했습니다.", Ui.Answer(DialogResult.OK));
         }
 
         [Fact]
@@ -169,7 +181,8 @@ namespace DCHunter.Tests
             var loaded = Flow.LoadFile(list, file);
             rows = Ui.Rows(loaded.ListView);
             details = readDetails();
-            Assert.Equal(expected, rows.Zip(details, (r, d) => d + " " + r[2] + " " + r[3].TrimEnd('\0')));
+            Assert.Equal(rows.Count, details.Count());
+            Assert.Equal(expected, rows.Zip(details, (r, d) => d + " " + r[2] + " " + r[3]), StringComparer.Ordinal);
             Assert.All(rows, r => Assert.Equal("대기", r[4]));
 
             Flow.Check(loaded, r => true);

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -75,8 +76,8 @@ namespace DCHunter.Tests
             string details = Flow.TempFile(".dc");
             Flow.Save(platform, "CMS_Listview_SaveInfo_Click", details, "대기", "증명중...");
             var sec = new ClsSecurity(Flow.Id);
-            var saved = File.ReadAllLines(details).Skip(2).Select(l => sec.Decrypt(l.Split(' ')[0]).TrimEnd('\0'));
-            Assert.Equal(rows.Select((r, i) => r[4] == "대기" || r[4] == "증명중..." ? numbers[i] : null).Where(n => n != null), saved);
+            var saved = File.ReadAllLines(details).Skip(2).Select(l => sec.Decrypt(l.Split(' ')[0]));
+            Assert.Equal(rows.Select((r, i) => r[4] == "대기" || r[4] == "증명중..." ? numbers[i] : null).Where(n => n != null), saved, StringComparer.Ordinal);
         }
     }
 }

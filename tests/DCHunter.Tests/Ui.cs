@@ -84,7 +84,7 @@ namespace DCHunter.Tests
             Until(() => f() ? "" : null, what, ms);
         }
 
-        static List<Form> Open()
+        public static List<Form> Open()
         {
             while (true)
             {
@@ -176,7 +176,7 @@ namespace DCHunter.Tests
             }, "stand-in");
         }
 
-        static void StopStub()
+        public static void StopStub()
         {
             if (stub == null || stub.HasExited) return;
             stub.Kill();
