@@ -27,7 +27,7 @@ namespace 디씨헌터
             return threading;
         }
 
-        public void ThreadComplusion()
+        public void StopThreads()
         {
             // Must be called only after LoadInfo. Pumps messages while waiting so the form keeps
             // handling events until the manager thread ends.
@@ -36,7 +36,7 @@ namespace 디씨헌터
             while (ParentThread.IsAlive)
                 Application.DoEvents();
         }
-        public bool ThreadComplusion(String text)
+        public bool StopThreads(String text)
         {
             threading = false;
             //쓰레드 종료 대기
@@ -152,26 +152,26 @@ namespace 디씨헌터
         private void chkReplyDelete(Object _cnt)
         {
             OpenURL U = new OpenURL();
-            int nowDelet = Convert.ToInt32(_cnt);
+            int index = Convert.ToInt32(_cnt);
             try
             {
                 U.OU("http://gall.dcinside.com/delcomment_ok.php",
                     "POST", 
                     "rb=&dTp=2&gid=" + ClsData.id +
-                    "&cid=" + ClsData.RDI[nowDelet].Cid + "&page=&pno=&no=" + ClsData.RDI[nowDelet].No + "&c_no=" + ClsData.RDI[nowDelet].CNo +
-                    "&logNo=" + ClsData.RDI[nowDelet].LogNo + "&id=" + ClsData.GallID[Convert.ToInt32(ClsData.RDI[nowDelet].Cid)] + "&nate=",
+                    "&cid=" + ClsData.RDI[index].Cid + "&page=&pno=&no=" + ClsData.RDI[index].No + "&c_no=" + ClsData.RDI[index].CNo +
+                    "&logNo=" + ClsData.RDI[index].LogNo + "&id=" + ClsData.GallID[Convert.ToInt32(ClsData.RDI[index].Cid)] + "&nate=",
                     "http://gallog.dcinside.com/inc/_deleteLogRep.php?&gid=" + ClsData.id +
-                    "&cid=" + ClsData.RDI[nowDelet].Cid + "&page=&pno=&no=" + ClsData.RDI[nowDelet].No + "&c_no=" + ClsData.RDI[nowDelet].CNo +
-                    "&logNo=" + ClsData.RDI[nowDelet].LogNo + "&id=" + ClsData.GallID[Convert.ToInt32(ClsData.RDI[nowDelet].Cid)], ClsData.AccessTime);
+                    "&cid=" + ClsData.RDI[index].Cid + "&page=&pno=&no=" + ClsData.RDI[index].No + "&c_no=" + ClsData.RDI[index].CNo +
+                    "&logNo=" + ClsData.RDI[index].LogNo + "&id=" + ClsData.GallID[Convert.ToInt32(ClsData.RDI[index].Cid)], ClsData.AccessTime);
                 U.OU("http://gallog.dcinside.com/inc/_deleteRepOk.php",
                     "POST", 
                     "rb=&dTp=1&gid=" + ClsData.id +
-                    "&cid=" + ClsData.RDI[nowDelet].Cid + "&page=&pno=&no=" + ClsData.RDI[nowDelet].No + "&c_no=" + ClsData.RDI[nowDelet].CNo +
-                    "&logNo=" + ClsData.RDI[nowDelet].LogNo + "&id=" + ClsData.GallID[Convert.ToInt32(ClsData.RDI[nowDelet].Cid)] + "&nate=",
+                    "&cid=" + ClsData.RDI[index].Cid + "&page=&pno=&no=" + ClsData.RDI[index].No + "&c_no=" + ClsData.RDI[index].CNo +
+                    "&logNo=" + ClsData.RDI[index].LogNo + "&id=" + ClsData.GallID[Convert.ToInt32(ClsData.RDI[index].Cid)] + "&nate=",
                     "http://gallog.dcinside.com/inc/_deleteLogRep.php?&gid=" + ClsData.id +
-                    "&cid=" + ClsData.RDI[nowDelet].Cid + "&page=&pno=&no=" + ClsData.RDI[nowDelet].No + "&c_no=" + ClsData.RDI[nowDelet].CNo +
-                    "&logNo=" + ClsData.RDI[nowDelet].LogNo + "&id=" + ClsData.GallID[Convert.ToInt32(ClsData.RDI[nowDelet].Cid)], ClsData.AccessTime);
-                frm.showResult("성공", nowDelet);
+                    "&cid=" + ClsData.RDI[index].Cid + "&page=&pno=&no=" + ClsData.RDI[index].No + "&c_no=" + ClsData.RDI[index].CNo +
+                    "&logNo=" + ClsData.RDI[index].LogNo + "&id=" + ClsData.GallID[Convert.ToInt32(ClsData.RDI[index].Cid)], ClsData.AccessTime);
+                frm.showResult("성공", index);
             }
             catch (Exception ex)
             {
@@ -185,26 +185,26 @@ namespace 디씨헌터
         private void chkContentDelete(Object _cnt)
         {
             OpenURL U = new OpenURL();
-            int nowDelet = Convert.ToInt32(_cnt);
+            int index = Convert.ToInt32(_cnt);
             try
             {
                 U.OU("http://upload.dcinside.com/g_delete_ok.php",
                     "POST",
                     "rb=&dTp=2&gid=" + ClsData.id +
-                    "&cid=" + ClsData.CDI[nowDelet].Cid + "&page=&pno=" + ClsData.CDI[nowDelet].No + "&no=" + ClsData.CDI[nowDelet].No +
-                    "&logNo=" + ClsData.CDI[nowDelet].LogNo + "&id=" + ClsData.GallID[Convert.ToInt32(ClsData.CDI[nowDelet].Cid)] + "&nate=",
+                    "&cid=" + ClsData.CDI[index].Cid + "&page=&pno=" + ClsData.CDI[index].No + "&no=" + ClsData.CDI[index].No +
+                    "&logNo=" + ClsData.CDI[index].LogNo + "&id=" + ClsData.GallID[Convert.ToInt32(ClsData.CDI[index].Cid)] + "&nate=",
                     "http://gallog.dcinside.com/inc/_deleteLog.php?gid=" + ClsData.id +
-                    "&cid=" + ClsData.CDI[nowDelet].Cid + "&page=&pno=" + ClsData.CDI[nowDelet].No + "&no=" + ClsData.CDI[nowDelet].No +
-                    "&logNo=" + ClsData.CDI[nowDelet].LogNo + "&mode=gMdf", ClsData.AccessTime);
+                    "&cid=" + ClsData.CDI[index].Cid + "&page=&pno=" + ClsData.CDI[index].No + "&no=" + ClsData.CDI[index].No +
+                    "&logNo=" + ClsData.CDI[index].LogNo + "&mode=gMdf", ClsData.AccessTime);
                 U.OU("http://gallog.dcinside.com/inc/_deleteArticle.php",
                     "POST",
                     "rb=&dTp=1&gid=" + ClsData.id +
-                    "&cid=" + ClsData.CDI[nowDelet].Cid + "&page=&pno=" + ClsData.CDI[nowDelet].No + "&no=" + ClsData.CDI[nowDelet].No +
-                    "&logNo=" + ClsData.CDI[nowDelet].LogNo + "&id=" + ClsData.GallID[Convert.ToInt32(ClsData.CDI[nowDelet].Cid)] + "&nate=",
+                    "&cid=" + ClsData.CDI[index].Cid + "&page=&pno=" + ClsData.CDI[index].No + "&no=" + ClsData.CDI[index].No +
+                    "&logNo=" + ClsData.CDI[index].LogNo + "&id=" + ClsData.GallID[Convert.ToInt32(ClsData.CDI[index].Cid)] + "&nate=",
                     "http://gallog.dcinside.com/inc/_deleteLog.php?gid=" + ClsData.id +
-                    "&cid=" + ClsData.CDI[nowDelet].Cid + "&page=&pno=" + ClsData.CDI[nowDelet].No + "&no=" + ClsData.CDI[nowDelet].No +
-                    "&logNo=" + ClsData.CDI[nowDelet].LogNo + "&mode=gMdf", ClsData.AccessTime);
-                frm.showResult("성공", nowDelet);
+                    "&cid=" + ClsData.CDI[index].Cid + "&page=&pno=" + ClsData.CDI[index].No + "&no=" + ClsData.CDI[index].No +
+                    "&logNo=" + ClsData.CDI[index].LogNo + "&mode=gMdf", ClsData.AccessTime);
+                frm.showResult("성공", index);
             }
             catch (Exception ex)
             {

@@ -28,7 +28,7 @@ namespace 디씨헌터
             return threading;
         }
 
-        public void ThreadComplusion()
+        public void StopThreads()
         {
             threading = false;
             while (ReadThread.IsAlive)

@@ -17,19 +17,19 @@ namespace 디씨헌터
 
         public void setKey(string data)
         {
-            string ttmpKey = "";
+            string keyText = "";
             if (data.Length >= 8)
             {
                 for (int i = 0; i < 8; i++)
-                    ttmpKey += data[i];
+                    keyText += data[i];
             }
             else if (data.Length < 8)
             {
-                ttmpKey += data;
+                keyText += data;
                 for (int i = 0; i < 8 - data.Length; i++)
-                    ttmpKey += ' ';
+                    keyText += ' ';
             }
-            key = Encoding.ASCII.GetBytes(ttmpKey);
+            key = Encoding.ASCII.GetBytes(keyText);
         }
 
         // 암호화

@@ -48,16 +48,16 @@ namespace 디씨헌터
             this.IL_select = new System.Windows.Forms.ImageList(this.components);
             this.label2 = new System.Windows.Forms.Label();
             this.IL_Situation = new System.Windows.Forms.ImageList(this.components);
-            this.Panel_Sltuation = new System.Windows.Forms.Panel();
+            this.Panel_Situation = new System.Windows.Forms.Panel();
             this.ProgressCnt = new System.Windows.Forms.ProgressBar();
-            this.Image_Sltuation = new System.Windows.Forms.PictureBox();
+            this.Image_Situation = new System.Windows.Forms.PictureBox();
             this.Btn_allselect = new System.Windows.Forms.PictureBox();
             this.Btn_logout = new System.Windows.Forms.PictureBox();
             this.Btn_refresh = new System.Windows.Forms.PictureBox();
             this.Btn_del = new System.Windows.Forms.PictureBox();
             this.CMS_ListView.SuspendLayout();
-            this.Panel_Sltuation.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.Image_Sltuation)).BeginInit();
+            this.Panel_Situation.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.Image_Situation)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.Btn_allselect)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.Btn_logout)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.Btn_refresh)).BeginInit();
@@ -209,15 +209,15 @@ namespace 디씨헌터
             this.IL_Situation.Images.SetKeyName(2, "GetReply");
             this.IL_Situation.Images.SetKeyName(3, "RemoveReply");
             // 
-            // Panel_Sltuation
+            // Panel_Situation
             // 
-            this.Panel_Sltuation.Controls.Add(this.ProgressCnt);
-            this.Panel_Sltuation.Controls.Add(this.Image_Sltuation);
-            this.Panel_Sltuation.Location = new System.Drawing.Point(243, 194);
-            this.Panel_Sltuation.Name = "Panel_Sltuation";
-            this.Panel_Sltuation.Size = new System.Drawing.Size(228, 49);
-            this.Panel_Sltuation.TabIndex = 36;
-            this.Panel_Sltuation.Visible = false;
+            this.Panel_Situation.Controls.Add(this.ProgressCnt);
+            this.Panel_Situation.Controls.Add(this.Image_Situation);
+            this.Panel_Situation.Location = new System.Drawing.Point(243, 194);
+            this.Panel_Situation.Name = "Panel_Situation";
+            this.Panel_Situation.Size = new System.Drawing.Size(228, 49);
+            this.Panel_Situation.TabIndex = 36;
+            this.Panel_Situation.Visible = false;
             // 
             // ProgressCnt
             // 
@@ -226,13 +226,13 @@ namespace 디씨헌터
             this.ProgressCnt.Size = new System.Drawing.Size(228, 22);
             this.ProgressCnt.TabIndex = 37;
             // 
-            // Image_Sltuation
+            // Image_Situation
             // 
-            this.Image_Sltuation.Location = new System.Drawing.Point(0, 0);
-            this.Image_Sltuation.Name = "Image_Sltuation";
-            this.Image_Sltuation.Size = new System.Drawing.Size(228, 27);
-            this.Image_Sltuation.TabIndex = 36;
-            this.Image_Sltuation.TabStop = false;
+            this.Image_Situation.Location = new System.Drawing.Point(0, 0);
+            this.Image_Situation.Name = "Image_Situation";
+            this.Image_Situation.Size = new System.Drawing.Size(228, 27);
+            this.Image_Situation.TabIndex = 36;
+            this.Image_Situation.TabStop = false;
             // 
             // Btn_allselect
             // 
@@ -294,7 +294,7 @@ namespace 디씨헌터
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.White;
             this.ClientSize = new System.Drawing.Size(714, 437);
-            this.Controls.Add(this.Panel_Sltuation);
+            this.Controls.Add(this.Panel_Situation);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.Btn_allselect);
@@ -315,8 +315,8 @@ namespace 디씨헌터
             this.Text = "DCHunter 1.0 By http://author-blog.example 하늘이♪";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmPlatform_FormClosing);
             this.CMS_ListView.ResumeLayout(false);
-            this.Panel_Sltuation.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.Image_Sltuation)).EndInit();
+            this.Panel_Situation.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.Image_Situation)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.Btn_allselect)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.Btn_logout)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.Btn_refresh)).EndInit();

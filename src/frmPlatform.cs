@@ -36,9 +36,9 @@ namespace 디씨헌터
         internal System.Windows.Forms.ImageList IL_select;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.ImageList IL_Situation;
-        private System.Windows.Forms.Panel Panel_Sltuation;
+        private System.Windows.Forms.Panel Panel_Situation;
         internal System.Windows.Forms.ProgressBar ProgressCnt;
-        internal System.Windows.Forms.PictureBox Image_Sltuation;
+        internal System.Windows.Forms.PictureBox Image_Situation;
         private System.Windows.Forms.ContextMenuStrip CMS_ListView;
         private System.Windows.Forms.ToolStripMenuItem CMS_ListView_SaveURL;
         private System.Windows.Forms.ToolStripMenuItem CMS_Listview_SaveInfo;
@@ -70,14 +70,14 @@ namespace 디씨헌터
                 // cr.LoadInfo starts adding rows.
                 ProgressCnt.Maximum = ClsData.cnt;
                 ProgressCnt.Value = 0;
-                Panel_Sltuation.Visible = true;
+                Panel_Situation.Visible = true;
                 if(ClsData.reply == true)
                 {
-                    Image_Sltuation.Image = new Bitmap(DCHunter.Properties.Resources.댓글_불러오기);
+                    Image_Situation.Image = new Bitmap(DCHunter.Properties.Resources.댓글_불러오기);
                 }
                 else
                 {
-                    Image_Sltuation.Image = new Bitmap(DCHunter.Properties.Resources.글_불러오기);
+                    Image_Situation.Image = new Bitmap(DCHunter.Properties.Resources.글_불러오기);
                 }            
                 Btn_allselect.Tag = "전체선택";
                 // Lb_cnt auto-sizes, so its width is known only after the text is set; this keeps
@@ -106,7 +106,7 @@ namespace 디씨헌터
         private void frmPlatform_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (cr.IsThreading())
-                cr.ThreadComplusion();
+                cr.StopThreads();
             Application.Exit();
         }
     
@@ -184,13 +184,13 @@ namespace 디씨헌터
 
         public void EndLoading()
         {
-            if (Panel_Sltuation.InvokeRequired)
+            if (Panel_Situation.InvokeRequired)
             {
                 EndLoadDg d = new EndLoadDg(EndLoading);
                 this.Invoke(d);
                 return;
             }
-            Panel_Sltuation.Visible = false;
+            Panel_Situation.Visible = false;
         }
 
         /// <summary>
@@ -265,16 +265,16 @@ namespace 디씨헌터
             if (cr.IsThreading())
             {
                 Btn_refresh.Enabled = false;
-                cr.ThreadComplusion();
+                cr.StopThreads();
                 load.Show();
                 this.Dispose();
                 return;
             }
             if (cd.IsThreading())
             {
-                // ThreadComplusion("End") returns false when some deletions failed; the user then
+                // StopThreads("End") returns false when some deletions failed; the user then
                 // confirms before leaving.
-                if (cd.ThreadComplusion("End") == true)
+                if (cd.StopThreads("End") == true)
                 {
                     load.Show();
                     this.Dispose();
@@ -305,7 +305,7 @@ namespace 디씨헌터
             if (cr.IsThreading())
             {
                 Btn_logout.Enabled = false;
-                cr.ThreadComplusion();
+                cr.StopThreads();
                 MessageBox.Show("로그아웃 성공!", "안내", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 fl.Show();
                 this.Dispose();
@@ -314,7 +314,7 @@ namespace 디씨헌터
             if (cd.IsThreading())
             {
                 Btn_logout.Enabled = false;
-                if (cd.ThreadComplusion("End"))
+                if (cd.StopThreads("End"))
                 {
                     MessageBox.Show("로그아웃 성공!", "안내", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     fl.Show();
@@ -355,7 +355,7 @@ namespace 디씨헌터
             {
                 if (MessageBox.Show("불러오기가 진행중입니다. 불러오기를 중단하시겠습니까?","안내", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
                 {
-                    cr.ThreadComplusion();
+                    cr.StopThreads();
                     this.EndLoading();
                 }
                 return;
@@ -364,7 +364,7 @@ namespace 디씨헌터
             {
                 if (MessageBox.Show("이미 삭제가 진행중입니다. 삭제를 중단하시겠습니까?", "안내", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
                 {
-                    cd.ThreadComplusion();
+                    cd.StopThreads();
                     this.EndLoading();
                 }
                 return;
@@ -373,15 +373,15 @@ namespace 디씨헌터
             // The bar is reset to the full row count; showResult adds one for each finished row.
             ProgressCnt.Value = 0;
             ProgressCnt.Maximum = ListView.Items.Count;
-            Panel_Sltuation.Visible = true;
-            Image_Sltuation.Image?.Dispose();
+            Panel_Situation.Visible = true;
+            Image_Situation.Image?.Dispose();
             if (ClsData.reply == true)
             {
-                Image_Sltuation.Image = new Bitmap(DCHunter.Properties.Resources.댓글_삭제);
+                Image_Situation.Image = new Bitmap(DCHunter.Properties.Resources.댓글_삭제);
             }
             else
             {
-                Image_Sltuation.Image = new Bitmap(DCHunter.Properties.Resources.글_삭제);
+                Image_Situation.Image = new Bitmap(DCHunter.Properties.Resources.글_삭제);
             }
         }
 
@@ -504,7 +504,7 @@ namespace 디씨헌터
             {
                 DialogResult rs = MessageBox.Show(contentWord + "을 불러오는 중입니다.\n중단 하겠습니까?", "안내", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
                 if (DialogResult.Yes == rs)
-                    cr.ThreadComplusion();
+                    cr.StopThreads();
                 else
                     return;
             }
@@ -512,7 +512,7 @@ namespace 디씨헌터
             {
                 DialogResult rs = MessageBox.Show(contentWord + "을 삭제하고 있습니다.\n중단 하겠습니까?", "안내", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
                 if (DialogResult.Yes == rs)
-                    cd.ThreadComplusion();
+                    cd.StopThreads();
                 else
                     return;
             }
@@ -534,7 +534,7 @@ namespace 디씨헌터
             {
                 DialogResult rs = MessageBox.Show(contentWord + "을 불러오는 중입니다.\n중단 하겠습니까?", "안내", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
                 if (DialogResult.Yes == rs)
-                    cr.ThreadComplusion();
+                    cr.StopThreads();
                 else
                     return;
             }
@@ -542,7 +542,7 @@ namespace 디씨헌터
             {
                 DialogResult rs = MessageBox.Show(contentWord + "을 삭제하고 있습니다.\n중단 하겠습니까?", "안내", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
                 if (DialogResult.Yes == rs)
-                    cd.ThreadComplusion();
+                    cd.StopThreads();
                 else
                     return;
             }

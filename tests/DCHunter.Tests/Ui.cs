@@ -230,7 +230,7 @@ namespace DCHunter.Tests
             Ui.Answer(DialogResult.OK);
             var platform = Ui.Form<frmPlatform>();
             Ui.Answer(DialogResult.OK);
-            Ui.Until(() => !Ui.On(() => Ui.Get<Panel>(platform, "Panel_Sltuation").Visible), "load to end");
+            Ui.Until(() => !Ui.On(() => Ui.Get<Panel>(platform, "Panel_Situation").Visible), "load to end");
             return platform;
         }
 
