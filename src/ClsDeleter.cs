@@ -173,9 +173,9 @@ namespace 디씨헌터
                     "&logNo=" + ClsData.RDI[index].LogNo + "&id=" + ClsData.GallID[Convert.ToInt32(ClsData.RDI[index].Cid)], ClsData.AccessTime);
                 frm.showResult("성공", index);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                frm.showResult("실패", (int)_cnt);
+                frm.showResult("실패", index);
                 Interlocked.Increment(ref failed);
             }
         }
@@ -206,9 +206,9 @@ namespace 디씨헌터
                     "&logNo=" + ClsData.CDI[index].LogNo + "&mode=gMdf", ClsData.AccessTime);
                 frm.showResult("성공", index);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                frm.showResult("실패", (int)_cnt);
+                frm.showResult("실패", index);
                 Interlocked.Increment(ref failed);
             }
         }
@@ -272,7 +272,7 @@ namespace 디씨헌터
                     Thread D = new Thread(chkReplyDelete);
                     D.Start(index);
                 }
-                catch (Exception ex)//에러 발생
+                catch (Exception)//에러 발생
                 {
                     frm.showResult("실패", index);
                     // Interlocked because every worker updates the same counter.
@@ -329,7 +329,7 @@ namespace 디씨헌터
                     Thread D = new Thread(chkContentDelete);
                     D.Start(index);
                 }
-                catch (Exception ex)//에러 발생
+                catch (Exception)//에러 발생
                 {
                     frm.showResult("실패", index);
                     Interlocked.Increment(ref failed);

@@ -281,7 +281,7 @@ namespace 디씨헌터
                 try
                 {
                     this.Enabled = false;
-                    string type = Convert.ToString(CS.Decrypt(sr.ReadLine())).Replace("\0", "");
+                    string type = CS.Decrypt(sr.ReadLine()).Replace("\0", "");
                     int cnt = Convert.ToInt32(CS.Decrypt(sr.ReadLine()));
                     int i = 0;
                     if (ClsData.reply && type == "ReplyStream")

@@ -12,9 +12,7 @@ namespace 디씨헌터
         public string OU(string URL, string Method = "GET", string PostData = null, string Referer = null, int AccessTime = 5000)
         {
             string st = null;
-            HttpWebRequest Request = null;
-
-            Request = (HttpWebRequest)WebRequest.Create(URL);
+            HttpWebRequest Request = (HttpWebRequest)WebRequest.Create(URL);
             Request.UserAgent = "Mozilla/4.0 (compatible; MSIE 8.0; Windows NT 6.1; Trident/4.0; SLCC2; .NET CLR 2.0.50727; .NET CLR 3.5.30729; .NET CLR 3.0.30729; Media Center PC 6.0; InfoPath.2; OfficeLiveConnector.1.4; OfficeLivePatch.1.3; .NET4.0C; .NET4.0E)";
             Request.ContentType = "application/x-www-form-urlencoded";
             Request.Accept = "*/*";
@@ -25,34 +23,25 @@ namespace 디씨헌터
             Request.Referer = Referer;
             Request.CookieContainer = cook;
 
-            StreamWriter stOut;
             if (Method == "POST")
             {
-                stOut = new StreamWriter(Request.GetRequestStream());
+                StreamWriter stOut = new StreamWriter(Request.GetRequestStream());
                 stOut.Write(PostData);
                 stOut.Close();
-                stOut = null;
             }
 
             HttpWebResponse Response = (HttpWebResponse)Request.GetResponse();
             // Closed on every path, so a read timeout or another status does not hold the connection.
             try
             {
-                string iStrEncoding = null;
-                iStrEncoding = Response.CharacterSet;
-
-                Stream Streams;
-                StreamReader sr;
+                string iStrEncoding = Response.CharacterSet;
 
                 if (Response.StatusCode == HttpStatusCode.OK)
                 {
-                    Streams = Response.GetResponseStream();
-                    sr = null;
-                    sr = new StreamReader(Response.GetResponseStream(), Encoding.GetEncoding(iStrEncoding));
+                    StreamReader sr = new StreamReader(Response.GetResponseStream(), Encoding.GetEncoding(iStrEncoding));
 
                     st = sr.ReadToEnd();
                     sr.Close();
-                    Response.Close();
                 }
             }
             finally

@@ -99,9 +99,7 @@ namespace 디씨헌터
 
         public static byte XOR(byte a, byte b)
         {
-            int tmpA = Convert.ToInt32(a);
-            int tmpB = Convert.ToInt32(b);
-            return Convert.ToByte(tmpA ^ tmpB);
+            return (byte)(a ^ b);
         }
     }
 

@@ -127,7 +127,7 @@ namespace 디씨헌터
                 this.Invoke(d,  RI,cnt);
                 return;
             }
-            ListViewItem lvi = new ListViewItem();
+            ListViewItem lvi;
             for (int i = 0; i < cnt; i++)
             {
                 // The row number is one-based, so it is the count before this item is added, plus
@@ -165,7 +165,7 @@ namespace 디씨헌터
                 this.Invoke(d,  RI,cnt);
                 return;
             }
-            ListViewItem lvi = new ListViewItem();
+            ListViewItem lvi;
             for (int i = 0; i < cnt; i++)
             {
                 lvi = ListView.Items.Add(Convert.ToString(ListView.Items.Count + 1));
@@ -414,7 +414,6 @@ namespace 디씨헌터
         private void Btn_allselect_Click(Object sender, EventArgs e)
         {
             string tag = Convert.ToString(Btn_allselect.Tag);
-            int cnt = ListView.Items.Count;
             if (tag == "전체선택")
             {
                 Btn_allselect.Image = IL_select.Images["SA"];

@@ -66,7 +66,7 @@ namespace 디씨헌터
                     Btn_Save.Enabled = true;
                     Btn_Save.Text = "저장";
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
                     MessageBox.Show("저장 실패...", "에러", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     SW.Close();
