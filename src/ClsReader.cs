@@ -110,7 +110,7 @@ namespace 디씨헌터
                 {
                     str = ou.OU("http://gallog.dcinside.com/inc/_mainGallog.php?rpage=" + 
                        page + "&cid=" + ClsData.DI[datacnt].gallcode + "&gid=" + ClsData.id,
-                       "GET", "null", "http://gallog.dcinside.com/inc/_mainGallog.php?gid=" + ClsData.id, 5000);
+                       "GET", "null", "http://gallog.dcinside.com/inc/_mainGallog.php?gid=" + ClsData.id, ClsData.AccessTime);
                     /* 작성자. */
                     Regex re = new Regex("height=" + '"' + "21" + '"' + " align=" + '"' + "left" + '"' + ">&nbsp;&nbsp;(?<NICKNAME>.*)</td>");
                     MatchCollection mc = re.Matches(str);
@@ -181,7 +181,7 @@ namespace 디씨헌터
                 {
                     str = ou.OU("http://gallog.dcinside.com/inc/_mainGallog.php?page=" + page + "&cid="
                         + ClsData.DI[datacnt].gallcode + "&gid=" + ClsData.id,
-                       "GET", "null", "http://gallog.dcinside.com/inc/_mainGallog.php?gid=" + ClsData.id, 5000);
+                       "GET", "null", "http://gallog.dcinside.com/inc/_mainGallog.php?gid=" + ClsData.id, ClsData.AccessTime);
                     /* TITLE. */
                     Regex re = new Regex("<font size='2' face='gulim'>" + "(?<TITLE>.*)" + "</font></span>");
                     MatchCollection mc = re.Matches(str);

@@ -42,7 +42,7 @@ namespace 디씨헌터
             OpenURL OpenURL = new OpenURL();
             try
             {
-                string data = OpenURL.OU("http://gallog.dcinside.com/ajdb.php", "POST", "mode=CALL_CDATA&gid=" + ClsData.id, "http://gallog.dcinside.com/" + ClsData.id, 5000);
+                string data = OpenURL.OU("http://gallog.dcinside.com/ajdb.php", "POST", "mode=CALL_CDATA&gid=" + ClsData.id, "http://gallog.dcinside.com/" + ClsData.id, ClsData.AccessTime);
 
                 Regex regex = new Regex(@"type : 'G', code : 'GALLERY_(?<GNO>[^\s]*)', num : (?<PNO>[^\s]*), rnum : (?<RNO>[^\s]*), name : '(?<NAME>[^\s]*)',");
                 MatchCollection matches = regex.Matches(data);
@@ -91,7 +91,7 @@ namespace 디씨헌터
             OpenURL OpenURL = new OpenURL();
             try
             {
-                string data = OpenURL.OU("http://gallog.dcinside.com/inc/_mainGallog.php?rpage=1&cid=" + ListView.Items[0].SubItems[2].Text, "GET", null, "http://gallog.dcinside.com/inc/_mainGallog.php?gid=" + ClsData.id, 5000);
+                string data = OpenURL.OU("http://gallog.dcinside.com/inc/_mainGallog.php?rpage=1&cid=" + ListView.Items[0].SubItems[2].Text, "GET", null, "http://gallog.dcinside.com/inc/_mainGallog.php?gid=" + ClsData.id, ClsData.AccessTime);
                 if (data.IndexOf("&rView=1") != -1 || data.IndexOf("&rView=2") != -1)
                     return true;
                 else
@@ -220,7 +220,7 @@ namespace 디씨헌터
             OpenURL OpenURL = new OpenURL();
             try
             {
-                string data = OpenURL.OU("http://gallog.dcinside.com/ajdb.php", "POST", "mode=CALL_GDATA&gid=" + ClsData.id, "http://gallog.dcinside.com/" + ClsData.id, 5000);
+                string data = OpenURL.OU("http://gallog.dcinside.com/ajdb.php", "POST", "mode=CALL_GDATA&gid=" + ClsData.id, "http://gallog.dcinside.com/" + ClsData.id, ClsData.AccessTime);
 
                 Regex regex = new Regex(@"'GALLERY_(?<GNO>[^\s]*)', id : '(?<GID>[^\s]*)'");
                 MatchCollection matches = regex.Matches(data);

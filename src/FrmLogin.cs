@@ -25,7 +25,7 @@ namespace 디씨헌터
             OpenURL ou = new OpenURL();
             try
             {
-                RS = ou.OU("http://dcid.dcinside.com/join/member_check.php", "POST", "&ssl=N&user_id=" + HttpUtility.UrlEncode(txtID.Text) + "&password=" + HttpUtility.UrlEncode(txtPW.Text), "http://www.dcinside.com", 5000);
+                RS = ou.OU("http://dcid.dcinside.com/join/member_check.php", "POST", "&ssl=N&user_id=" + HttpUtility.UrlEncode(txtID.Text) + "&password=" + HttpUtility.UrlEncode(txtPW.Text), "http://www.dcinside.com", ClsData.AccessTime);
 
                 Regex re = new Regex("http://[^\\s'?" + '"' + "?]*");
 
@@ -69,12 +69,12 @@ namespace 디씨헌터
 
         private void txtID_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (Convert.ToInt32(e.KeyChar) == 13) Btn_Login.PerformClick();
+            if (e.KeyChar == (char)Keys.Enter) Btn_Login.PerformClick();
         }
 
         private void txtPW_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (Convert.ToInt32(e.KeyChar) == 13) Btn_Login.PerformClick();
+            if (e.KeyChar == (char)Keys.Enter) Btn_Login.PerformClick();
         }
 
         private void FrmLogin_Load(object sender, EventArgs e)
