@@ -158,28 +158,28 @@ namespace 디씨헌터
             if (loginErrorchk() == false)
             {
                 int i;
-                int j = 0;
-                int k = 0;
-                int l = 0;
+                int gallCnt = 0;
+                int entryCnt = 0;
+                int index = 0;
                 for (i = 0; i < ListView.Items.Count; i++)
                 {
-                    if (ListView.Items[i].Checked) j++;
+                    if (ListView.Items[i].Checked) gallCnt++;
                 }
-                ClsData.DI = new ClsData.DeleteInfo[j];
-                ClsData.DeleteCnt = j;
+                ClsData.DI = new ClsData.DeleteInfo[gallCnt];
+                ClsData.DeleteCnt = gallCnt;
                 for (i = 0; i < ListView.Items.Count; i++)
                 {
                     if (ListView.Items[i].Checked)
                     {
-                        ClsData.DI[l].page = Convert.ToInt32(ListView.Items[i].SubItems[1].Text) / 10;
-                        if (ClsData.DI[l].page == 0) ClsData.DI[l].page += 1;
-                        else if (Convert.ToInt32(ListView.Items[i].SubItems[1].Text) % 10 != 0) ClsData.DI[l].page += 1;
-                        ClsData.DI[l].gallcode = Convert.ToInt32(ListView.Items[i].SubItems[2].Text);
-                        k += (Convert.ToInt32(ListView.Items[i].SubItems[1].Text));
-                        l++;
+                        ClsData.DI[index].page = Convert.ToInt32(ListView.Items[i].SubItems[1].Text) / 10;
+                        if (ClsData.DI[index].page == 0) ClsData.DI[index].page += 1;
+                        else if (Convert.ToInt32(ListView.Items[i].SubItems[1].Text) % 10 != 0) ClsData.DI[index].page += 1;
+                        ClsData.DI[index].gallcode = Convert.ToInt32(ListView.Items[i].SubItems[2].Text);
+                        entryCnt += (Convert.ToInt32(ListView.Items[i].SubItems[1].Text));
+                        index++;
                     }
                 }
-                if (k == 0)
+                if (entryCnt == 0)
                 {
                     if (ClsData.reply) MessageBox.Show("삭제할 댓글이 없습니다.\n삭제를 진행할 수 없습니다.", "안내", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     else MessageBox.Show("삭제할 글이 없습니다.\n삭제를 진행할 수 없습니다.", "안내", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -188,15 +188,15 @@ namespace 디씨헌터
                 {
                     if (ClsData.reply)
                     {
-                        ClsData.RDI = new ClsData.ReplyDeleteInfo[k];
-                        MessageBox.Show(k + "개의 댓글을 불러옵니다.", "안내", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        ClsData.RDI = new ClsData.ReplyDeleteInfo[entryCnt];
+                        MessageBox.Show(entryCnt + "개의 댓글을 불러옵니다.", "안내", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                     else
                     {
-                        ClsData.CDI = new ClsData.ContentDeleteInfo[k];
-                        MessageBox.Show(k + "개의 글을 불러옵니다.", "안내", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        ClsData.CDI = new ClsData.ContentDeleteInfo[entryCnt];
+                        MessageBox.Show(entryCnt + "개의 글을 불러옵니다.", "안내", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
-                    ClsData.cnt = k;
+                    ClsData.cnt = entryCnt;
                     frmPlatform F = new frmPlatform(true);
                     for (i = 0; i < ClsData.DeleteCnt; i++)
                     {
